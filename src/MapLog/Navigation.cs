@@ -1,0 +1,627 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.IO;
+using System.Drawing;
+
+namespace MapLog
+{
+    public unsafe partial class Navigation : Form
+    {
+        #region Member variables
+
+        unsafe NavEntry* navMove = null;
+        unsafe NavEntry* navSelected = null;
+        unsafe NavEntry* navClosest = null;
+        unsafe NavData* currentUniverse = null;
+        unsafe NavData* currentLog = null;
+        unsafe LogEntry* logImport = null;
+        unsafe Route* routeCalc = null;
+        Settings frmSettings = new Settings();
+
+        DateTime logDate = DateTime.MinValue;
+        DateTime navDate = DateTime.MinValue;
+
+        #endregion
+
+        #region Tree Display Functions
+
+        /// <summary>
+        /// Refreshes the form used to display the tree
+        /// </summary>
+        public unsafe void RefreshForm()
+        {
+            Color color;
+            Color color2;
+
+            //Indicate move mode if we have a valid move node
+            if (navMove != null)
+            {
+                color = Color.SteelBlue;
+                btnMove.BackColor = color;
+            }
+            else
+            {
+                // Move mode off borrows the Delete button's colour, which restores the default
+                // button look.
+                color = btnDelete.BackColor;
+                btnMove.BackColor = color;
+            }
+
+            //Display nav values if a node is selected
+            if (navSelected != null)
+            {
+                cboType.Text = new string((sbyte*)(navSelected->sType));
+                txtValue.Text = new string((sbyte*)(navSelected->sValue));
+            }
+            else
+            {
+                cboType.Text = "";
+                txtValue.Text = "";
+            }
+
+            //Calculate the background colour for the closest point
+            if (navClosest != null && logImport != null)
+            {
+                // The step sets the starting blue value and also holds back how far red can fall,
+                // so the colour never reaches pure red or pure blue.
+                uint step = 100;
+                uint posi;
+                uint green;
+
+                //Set the closest matching text
+                txtSearch.ToolTipText = new string((sbyte*)(navClosest->sValue));
+
+                //Get a distance between the nav point and the log entry
+                double distance = Module1.GetSystemDistance(logImport->iSolarSystemID, navClosest);
+                // Distances above 6E6 are treated as 6E6, so anything that far or farther gets the
+                // same end colour.
+                if (distance > 6E6)
+                    distance = 6E6;
+
+                //Figure out the percentage to set the value of the colour to, also the delay of hitting red.
+                distance = distance / 6E6;
+                // Clamped distance is scaled into 0..155 (255 - step), so red never falls below
+                // 100 and blue never rises above 255. For example, 3E6 gives 0.5 * 155 = 77.5,
+                // floored to 77.
+                distance = Math.Floor((255 - step) * (distance));
+
+                //Build a new colour using the distance percentage.
+                //Red will start at a full value and decrease in value as the distance increases.
+                //Blue will start at the step value and increase with value as the distance increases.
+                //Green takes the lesser of the two.
+                posi = (uint)Convert.ToUInt32(distance);
+
+                // Green is the smaller of red (255 - posi) and blue (step + posi). With posi 77
+                // that gives red 178, blue 177 and green 177. The two are equal near posi 77.5, so
+                // green peaks at the midpoint.
+                green = ((255 - posi) > (step + posi)) ? (step + posi) : (255 - posi);
+                // The colour is packed by hand as ARGB with alpha forced to 0xFF, so the search
+                // box is always opaque. Each channel stays within 0..255 because posi is capped at
+                // 155.
+                color = Color.FromArgb((int)((0xFFu << 24) | ((255 - posi) << 16) | (green << 8) | (step + posi)));
+
+                //Set the background colour of the matching textbox
+                txtSearch.BackColor = color;
+            }
+            else
+            {
+                txtSearch.ToolTipText = "";
+                color2 = Color.FromArgb(192, 255, 192);
+                txtSearch.BackColor = color2;
+            }
+
+            // Each backslash in the path is doubled before the existence check. When the file is
+            // missing, the checkboxes are both disabled and unchecked, so no load or update runs
+            // against a missing file.
+            if (File.Exists(frmSettings.strMapLogFile.Replace(@"\", @"\\")))
+            {
+                chkLoadNav.Enabled = true;
+                chkUpdateNav.Enabled = true;
+            }
+            else
+            {
+                chkLoadNav.Enabled = false;
+                chkLoadNav.Checked = false;
+                chkUpdateNav.Enabled = false;
+                chkUpdateNav.Checked = false;
+            }
+
+            // The same rule applies to the game log: without the file, Log import is switched off
+            // and cleared.
+            if (File.Exists(frmSettings.strGameLogFile.Replace(@"\", @"\\")))
+            {
+                chkLoadLog.Enabled = true;
+            }
+            else
+            {
+                chkLoadLog.Enabled = false;
+                chkLoadLog.Checked = false;
+            }
+        }
+
+        #endregion
+
+        #region System Functions
+        #region Initialization/Destruction
+        /// <summary>
+        /// This function is called on exit of the program.  It will release all the allocated memory
+        /// and call the parent disposal function.
+        /// </summary>
+        /// <param name="disposing"></param>
+        protected override unsafe void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing)
+                {
+                    if (components != null)
+                    {
+                        components.Dispose();
+                    }
+                    if (frmSettings != null)
+                    {
+                        frmSettings.Dispose();
+                    }
+                    // Both data sets are saved before the native memory is released below, because
+                    // SaveNavData reads from these pointers. The universe is always saved, and the
+                    // log only when it has entries.
+                    Module1.SaveNavData(currentUniverse, "navdata.txt", true);
+
+                    if (Module1.GetNavEntryCount(currentLog) > 0)
+                    {
+                        Module1.SaveNavData(currentLog, "logdata.txt", false);
+                    }
+
+                    if (logImport != null)
+                    {
+                        // Every native block is freed only when its pointer is non-null. The
+                        // pointers are not reset afterwards, so Dispose must not run its disposing
+                        // branch twice.
+                        Module1.DeleteLogEntry(logImport, 1);
+                    }
+                    if (currentUniverse != null)
+                    {
+                        Module1.DeleteNavData(currentUniverse, 1);
+                    }
+                    if (currentLog != null)
+                    {
+                        Module1.DeleteNavData(currentLog, 1);
+                    }
+                    if (routeCalc != null)
+                    {
+                        Module1.DeleteRoute(routeCalc, 1);
+                    }
+                }
+            }
+            finally
+            {
+                // base.Dispose runs even if a save or delete throws, so the form's own resources
+                // are still released.
+                base.Dispose(disposing);
+            }
+        }
+        #endregion
+        #endregion
+        #region Control Events
+
+        /// <summary>
+        /// This function is called when the delete entry button is clicked.  It will
+        /// delete the currently selected entry in the tree.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnDelete_Click(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                // The pointer is cleared right after removal so no later handler reads an entry
+                // that is no longer in the list.
+                Module1.RemoveNavEntry(currentUniverse, navSelected);
+                navSelected = null;
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
+        /// This function will delete all of the waypoints recorded in the map log.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnDeleteWaypoints_Click(object sender, EventArgs e)
+        {
+            if (currentUniverse != null)
+            {
+                Module1.RemoveWaypoints(currentUniverse);
+
+                //Save the data if we can
+                if (File.Exists(frmSettings.strMapLogFile.Replace(@"\", @"\\")) && chkUpdateNav.Checked)
+                {
+                    Module1.SaveMapLogFile(currentUniverse, frmSettings.strMapLogFile.Replace(@"\", @"\\"));
+                }
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
+        /// Hide or show the bottom half of the tree
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnHideLowerPanel_Click(object sender, EventArgs e)
+        {
+            // The toolbar button flips the collapsed state directly and does not update the menu
+            // item's tick.
+            splitInterface.Panel2Collapsed = !splitInterface.Panel2Collapsed;
+        }
+
+        /// <summary>
+        /// Sets the move flag
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnMove_Click(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                // Clicking Move on the node already marked cancels move mode. Clicking it with
+                // nothing selected also clears it.
+                if (navSelected != navMove)
+                {
+                    navMove = navSelected;
+                }
+                else
+                {
+                    navMove = null;
+                }
+            }
+            else
+            {
+                navMove = null;
+            }
+            RefreshForm();
+        }
+
+        /// <summary>
+        ///  Promotes the currently selected node to the top level
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnPromote_Click(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                // Passing a null parent puts the entry at the top level.
+                Module1.SetNavParent(navSelected, null);
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
+        /// Refreshes the tree view
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnRefresh_Click(object sender, EventArgs e)
+        {
+            DisplayTree(currentUniverse);
+        }
+
+        /// <summary>
+        /// This function is called when the type string is changed.  It will update
+        /// the nav entry with the correct string type.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void cboType_TextChanged(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                // The ANSI copy is made in CoTaskMem and its pointer is passed straight to
+                // SetNavEntryType. The IntPtr is not freed here.
+                IntPtr text = Marshal.StringToCoTaskMemAnsi(((ComboBox)sender).Text);
+                Module1.SetNavEntryType(navSelected, (sbyte*)text.ToPointer());
+            }
+        }
+
+        /// <summary>
+        /// This function recuseivly adds nodes to the tree displaying the coordinate system
+        /// </summary>
+        /// <param name="navData"></param>
+        /// <param name="currentNode"></param>
+        private unsafe void DisplayTree(NavData* navData, TreeNode currentNode)
+        {
+            int i;
+            TreeNode newNode = null;
+
+            for (i = 0; i < Module1.GetNavEntryCount(navData); i++)
+            {
+                NavEntry* nav = Module1.GetNavEntryAt(navData, i);
+                // The parent lookup does not depend on i, so it gives the same result on every
+                // pass of the loop.
+                NavEntry* nav2 = Module1.GetNavEntryAt(navData, Convert.ToInt32(currentNode.Name));
+
+                // An entry belongs under this node only when its iLoc, read as a pointer, equals
+                // the entry at the node's index. The node Name must therefore hold a valid index
+                // into navData, or Convert.ToInt32 throws.
+                if ((NavEntry*)(uint)nav->iLoc == nav2)
+                {
+                    newNode = BuildNode(nav);
+                    currentNode.Nodes.Add(newNode);
+                    // The recursion goes one level deeper for each child found. Its depth follows
+                    // the nesting of the data, and a cycle in the parent links would never end.
+                    DisplayTree(navData, newNode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Recursivly expands the nodes of the tree that should be expanded
+        /// </summary>
+        /// <param name="currentNode"></param>
+        private unsafe void ExpandTree(TreeNode currentNode)
+        {
+            int i;
+
+            for(i = 0; i < currentNode.Nodes.Count; i++)
+            {
+                ExpandTree(currentNode.Nodes[i]);
+            }
+
+            // Children are expanded or collapsed before their parent. Each node's state is read
+            // from bExpand on the entry whose index is stored in the node Name.
+            if (Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(currentNode.Name))->bExpand != 0)
+                currentNode.Expand();
+            else
+                currentNode.Collapse();
+        }
+
+        /// <summary>
+        /// Toggle whether the lower frame is shown.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void hideLowerPaneToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // With CheckOnClick the Checked state has already flipped when this runs, so the pane
+            // follows the menu tick.
+            splitInterface.Panel2Collapsed = hideLowerPaneToolStripMenuItem.Checked;
+        }
+
+        /// <summary>
+        /// Links all jump gates that can be
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void linkJumpGatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (currentUniverse != null)
+            {
+                Module1.LinkJumpGates(currentUniverse);
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
+        /// Sort the entrys by name
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void nameToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The sort field is given as a number: 8 for name here and 4 for type in the type
+            // sort. The field must be set before SortNavData is called.
+            Module1.SetSortField(currentUniverse, 8);
+            Module1.SortNavData(currentUniverse);
+            DisplayTree(currentUniverse);
+        }
+
+        /// <summary>
+        /// This function saves the dMap map out to file.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            MapGraphics mapFile = null;
+
+            // The nav data is saved to navdata.txt on every Save, even when the map input file
+            // does not exist and no map is rendered.
+            Module1.SaveNavData(currentUniverse, "navdata.txt", true);
+
+            float mapWidth = Module1.MapWidth;
+            float mapHeight = Module1.MapHeight;
+            // The map origin is set at minus half the width and height, which centres the
+            // coordinates on zero. The 0.1 values are passed as the first two arguments.
+            mapFile = new MapGraphics(0.1f, 0.1f, (-mapWidth/2), (-mapHeight / 2), mapWidth, mapHeight);
+
+            // The settings fonts and colours are copied onto the renderer just before drawing, so
+            // changes made in Options apply on the next Save.
+            if (File.Exists(frmSettings.strDMapInFile.Replace(@"\", @"\\")))
+            {
+                mapFile.fntMapText = frmSettings.fntMapText;
+                mapFile.colMapText = frmSettings.colMapText;
+                mapFile.colLine = frmSettings.colLine;
+                mapFile.colSystem = frmSettings.colSystem;
+                mapFile.RenderMap(currentUniverse, frmSettings.strDMapInFile.Replace(@"\", @"\\"), frmSettings.strDMapOutFile.Replace(@"\", @"\\"));
+            }
+        }
+
+        /// <summary>
+        /// Appends entries at the selected node
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void selectedNodeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Top Level and Selected Node act as a pair of radio choices, so exactly one stays
+            // checked.
+            topLevelToolStripMenuItem.Checked = false;
+            selectedNodeToolStripMenuItem.Checked = true;
+        }
+
+        /// <summary>
+        /// Appends new entries at the top level
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void topLevelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            topLevelToolStripMenuItem.Checked = true;
+            selectedNodeToolStripMenuItem.Checked = false;
+        }
+
+        /// <summary>
+        /// This function marks a node as collasped
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void treeObjects_AfterCollapse(object sender, TreeViewEventArgs e)
+        {
+            // Collapsing records bExpand = 0 on the entry, so the next ExpandTree rebuild keeps
+            // the node collapsed. AfterExpand does the opposite.
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 0;
+        }
+
+        /// <summary>
+        /// This function marks a node as expanded.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void treeObjects_AfterExpand(object sender, TreeViewEventArgs e)
+        {
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 1;
+        }
+
+        /// <summary>
+        /// This function is called when the log file textbox is modified.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void txtLogFile_TextChanged(object sender, EventArgs e)
+        {
+            if (File.Exists(((TextBox)sender).Text.Replace(@"\", @"\\")))
+            {
+                chkLoadLog.Enabled = true;
+            }
+            else
+            {
+                chkLoadLog.Checked = false;
+                chkLoadLog.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// This function is called when the map file textbox is modified.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void txtNavFile_TextChanged(object sender, EventArgs e)
+        {
+            if (File.Exists(((TextBox)sender).Text.Replace(@"\", @"\\")))
+            {
+                chkLoadNav.Enabled = true;
+                chkUpdateNav.Enabled = true;
+            }
+            else
+            {
+                chkLoadNav.Checked = false;
+                chkUpdateNav.Checked = false;
+                chkLoadNav.Enabled = false;
+                chkUpdateNav.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// This function permanently moves the matching node to the top level.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void txtSearch_DoubleClick(object sender, EventArgs e)
+        {
+            if (navClosest != null)
+            {
+                // This only sets the X position of the closest entry to 1 and then redraws. The
+                // tree is not rebuilt here.
+                navClosest->Position.dX = 1;
+                RefreshForm();
+            }
+        }
+
+        /// <summary>
+        /// This function is called when the text of the search box changes.  It will
+        /// repopulate the tree with a new search term.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void txtSearch_TextChanged(object sender, EventArgs e)
+        {
+            string textString = null;
+
+            textString = ((ToolStripTextBox)sender).TextBox.Text;
+
+            // Empty search text shows the full tree. Any other text uses the filtered overload.
+            if (string.IsNullOrEmpty(textString))
+            {
+                DisplayTree(currentUniverse);
+            }
+            else
+            {
+                DisplayTree(currentUniverse, textString);
+            }
+        }
+
+        /// <summary>
+        /// This function is called whenever the text in the txtValue text box is changed.  It will update
+        /// the selected Nav entry value.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void txtValue_TextChanged(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                // As with the type box, the ANSI copy of the text is passed as a raw pointer and
+                // the IntPtr is not freed here.
+                IntPtr text = Marshal.StringToCoTaskMemAnsi(((TextBox)sender).Text);
+                Module1.SetNavEntryValue(navSelected, (sbyte*)text.ToPointer());
+            }
+        }
+
+        /// <summary>
+        /// Sort the navigation entries by type
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void typeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Module1.SetSortField(currentUniverse, 4);
+            Module1.SortNavData(currentUniverse);
+            DisplayTree(currentUniverse);
+        }
+
+        /// <summary>
+        /// This function is called when the form is activated.  It calls the function to refresh the
+        /// values on the form.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Navigation_Activated(object sender, EventArgs e)
+        {
+            // Activation refreshes the checkbox states, picking up file paths that may have
+            // changed in the settings window.
+            RefreshForm();
+        }
+
+        /// <summary>
+        /// Brings up the settings dialog
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            frmSettings.Show();
+        }
+        #endregion
+    }
+}

@@ -47,6 +47,51 @@ internal partial class MapGraphics : IDisposable
         image.Save(destFile);
     }
 
+    /// <summary>
+    /// Draws the universe over a copy of the image in sourceFile: each Jump as a line in colLine
+    /// from its gate, each System as a mark in colSystem with its name in fntMapText and
+    /// colMapText. The map is seen from above (X across, Z up), in sectors, from xStart and
+    /// yStart over xScale and yScale, inside borders that are fractions of the image.
+    /// </summary>
+    public unsafe Image RenderMap(NavData* inNav, string sourceFile)
+    {
+        Image image = null;
+        using (Image source = Image.FromFile(sourceFile))
+        {
+            image = new Bitmap(source);
+        }
+        using (Graphics graphics = Graphics.FromImage(image))
+        using (Pen line = new Pen(this.colLine))
+        using (Brush system = new SolidBrush(this.colSystem))
+        using (Brush text = new SolidBrush(this.colMapText))
+        {
+            for (int i = 0; i < Module1.GetNavEntryCount(inNav); i++)
+            {
+                NavEntry* nav = Module1.GetNavEntryAt(inNav, i);
+                PointF point = this.MapPoint(nav, image.Size);
+                if (new string(nav->Type) == "Jump" && nav->Parent != null)
+                {
+                    graphics.DrawLine(line, this.MapPoint(nav->Parent, image.Size), point);
+                }
+                if (new string(nav->Type) == "System")
+                {
+                    graphics.FillEllipse(system, point.X - 3f, point.Y - 3f, 6f, 6f);
+                    graphics.DrawString(new string(nav->Name), this.fntMapText, text, point.X + 4f, point.Y - 4f);
+                }
+            }
+        }
+        return image;
+    }
+
+    private unsafe PointF MapPoint(NavEntry* inNav, Size size)
+    {
+        Pos place;
+        Module1.GetNavEntryAbsolute(inNav, &place);
+        float x = ((float)(place.X / Module1.LargeLimit) - this.xStart) / this.xScale;
+        float y = ((float)(place.Z / Module1.LargeLimit) - this.yStart) / this.yScale;
+        return new PointF(size.Width * (this.xBorder + x * (1f - 2f * this.xBorder)), size.Height * (1f - this.yBorder - y * (1f - 2f * this.yBorder)));
+    }
+
     private void ReleaseManaged()
     {
     }

@@ -17,7 +17,7 @@ namespace MapLog
         unsafe NavData* currentLog = null;
         unsafe LogEntry* logImport = null;
         unsafe Route* routeCalc = null;
-        Settings frmSettings = new Settings();
+        Settings frmSettings = null;
 
         DateTime logDate = DateTime.MinValue;
         DateTime navDate = DateTime.MinValue;
@@ -51,13 +51,15 @@ namespace MapLog
             //Display nav values if a node is selected
             if (navSelected != null)
             {
-                cboType.Text = new string((sbyte*)(navSelected->sType));
-                txtValue.Text = new string((sbyte*)(navSelected->sValue));
+                cboType.Text = new string((sbyte*)(navSelected->Type));
+                txtValue.Text = new string((sbyte*)(navSelected->Value));
+                txtDisplayPos.Text = Module1.GetNavEntryPosText(navSelected);
             }
             else
             {
                 cboType.Text = "";
                 txtValue.Text = "";
+                txtDisplayPos.Text = "";
             }
 
             //Calculate the background colour for the closest point
@@ -70,10 +72,10 @@ namespace MapLog
                 uint green;
 
                 //Set the closest matching text
-                txtSearch.ToolTipText = new string((sbyte*)(navClosest->sValue));
+                txtSearch.ToolTipText = new string((sbyte*)(navClosest->Value));
 
                 //Get a distance between the nav point and the log entry
-                double distance = Module1.GetSystemDistance(logImport->iSolarSystemID, navClosest);
+                double distance = Module1.NavEntryDistance(logImport->Entry, navClosest);
                 // Distances above 6E6 are treated as 6E6, so anything that far or farther gets the
                 // same end colour.
                 if (distance > 6E6)
@@ -145,6 +147,22 @@ namespace MapLog
         #region System Functions
         #region Initialization/Destruction
         /// <summary>
+        /// Creates the window: the universe (read from navdata.txt when there is one), the flight
+        /// log, the settings and the route planner, then shows the tree.
+        /// </summary>
+        public unsafe Navigation()
+        {
+            InitializeComponent();
+            currentUniverse = Module1.CreateNavData();
+            currentLog = Module1.CreateNavData();
+            Module1.ReadNavFile(currentUniverse, "navdata.txt");
+            frmSettings = new Settings(currentUniverse);
+            routeCalc = Module1.CreateRoute();
+            timRefresh.Interval = frmSettings.intInterval;
+            DisplayTree(currentUniverse);
+        }
+
+        /// <summary>
         /// This function is called on exit of the program.  It will release all the allocated memory
         /// and call the parent disposal function.
         /// </summary>
@@ -206,6 +224,36 @@ namespace MapLog
         #region Control Events
 
         /// <summary>
+        /// This function estimates the target's place from the last three flight log readings
+        /// and adds the estimates to the tree.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void attemptTrilaterationToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // Without a solution nothing is added, and the reason is in the debug log.
+            if (Module1.Trilaterate(currentLog, currentUniverse) > 0)
+            {
+                UpdateMapLog();
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
+        /// This function adds a copy of the selected entry as its child.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void btnClone_Click(object sender, EventArgs e)
+        {
+            if (navSelected != null)
+            {
+                Module1.SetNavParent(Module1.AddNavEntry(currentUniverse, Module1.CopyNavEntry(navSelected)), navSelected);
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
         /// This function is called when the delete entry button is clicked.  It will
         /// delete the currently selected entry in the tree.
         /// </summary>
@@ -235,10 +283,7 @@ namespace MapLog
                 Module1.RemoveWaypoints(currentUniverse);
 
                 //Save the data if we can
-                if (File.Exists(frmSettings.strMapLogFile.Replace(@"\", @"\\")) && chkUpdateNav.Checked)
-                {
-                    Module1.SaveMapLogFile(currentUniverse, frmSettings.strMapLogFile.Replace(@"\", @"\\"));
-                }
+                UpdateMapLog();
                 DisplayTree(currentUniverse);
             }
         }
@@ -315,12 +360,81 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void cboType_TextChanged(object sender, EventArgs e)
         {
-            if (navSelected != null)
+            if (navSelected != null && ((ComboBox)sender).Text != new string(navSelected->Type))
             {
                 // The ANSI copy is made in CoTaskMem and its pointer is passed straight to
                 // SetNavEntryType. The IntPtr is not freed here.
                 IntPtr text = Marshal.StringToCoTaskMemAnsi(((ComboBox)sender).Text);
                 Module1.SetNavEntryType(navSelected, (sbyte*)text.ToPointer());
+                navSelected->ModifiedTicks = DateTime.Now.Ticks;
+            }
+        }
+
+        /// <summary>
+        /// Builds the node of an entry: its Name is the entry's index, its text the entry's name,
+        /// its image the one for its type, and its tooltip the entry's position.
+        /// </summary>
+        /// <param name="nav"></param>
+        private unsafe TreeNode BuildNode(NavEntry* nav)
+        {
+            TreeNode node = new TreeNode(new string(nav->Name));
+            node.Name = Convert.ToString(Module1.GetNavEntryIndex(currentUniverse, nav));
+            node.ToolTipText = Module1.GetNavEntryPosText(nav);
+            // A type is matched to an image key without spaces or case, so "Jump Gate" takes
+            // "Jumpgate"; a type with no image of its own takes the folder.
+            node.ImageKey = "Folder";
+            foreach (string key in imgTree.Images.Keys)
+            {
+                if (string.Compare(key.Replace(" ", ""), new string(nav->Type).Replace(" ", ""), true) == 0)
+                {
+                    node.ImageKey = key;
+                }
+            }
+            node.SelectedImageKey = node.ImageKey;
+            return node;
+        }
+
+        /// <summary>
+        /// This function shows the whole universe: the top level entries with their children
+        /// under them, expanded as they were left.
+        /// </summary>
+        /// <param name="navData"></param>
+        private unsafe void DisplayTree(NavData* navData)
+        {
+            int i;
+            TreeNode newNode = null;
+
+            treeObjects.Nodes.Clear();
+            for (i = 0; i < Module1.GetNavEntryCount(navData); i++)
+            {
+                NavEntry* nav = Module1.GetNavEntryAt(navData, i);
+                if (nav->Parent == null)
+                {
+                    newNode = BuildNode(nav);
+                    treeObjects.Nodes.Add(newNode);
+                    DisplayTree(navData, newNode);
+                    ExpandTree(newNode);
+                }
+            }
+        }
+
+        /// <summary>
+        /// This function shows, as a flat list, the entries whose name contains the search text.
+        /// </summary>
+        /// <param name="navData"></param>
+        /// <param name="searchText"></param>
+        private unsafe void DisplayTree(NavData* navData, string searchText)
+        {
+            int i;
+
+            treeObjects.Nodes.Clear();
+            for (i = 0; i < Module1.GetNavEntryCount(navData); i++)
+            {
+                NavEntry* nav = Module1.GetNavEntryAt(navData, i);
+                if (new string(nav->Name).Contains(searchText))
+                {
+                    treeObjects.Nodes.Add(BuildNode(nav));
+                }
             }
         }
 
@@ -341,10 +455,10 @@ namespace MapLog
                 // pass of the loop.
                 NavEntry* nav2 = Module1.GetNavEntryAt(navData, Convert.ToInt32(currentNode.Name));
 
-                // An entry belongs under this node only when its iLoc, read as a pointer, equals
-                // the entry at the node's index. The node Name must therefore hold a valid index
-                // into navData, or Convert.ToInt32 throws.
-                if ((NavEntry*)(uint)nav->iLoc == nav2)
+                // An entry belongs under this node only when its parent is the entry at the node's
+                // index. The node Name must therefore hold a valid index into navData, or
+                // Convert.ToInt32 throws.
+                if (nav->Parent == nav2)
                 {
                     newNode = BuildNode(nav);
                     currentNode.Nodes.Add(newNode);
@@ -369,8 +483,8 @@ namespace MapLog
             }
 
             // Children are expanded or collapsed before their parent. Each node's state is read
-            // from bExpand on the entry whose index is stored in the node Name.
-            if (Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(currentNode.Name))->bExpand != 0)
+            // from Flag on the entry whose index is stored in the node Name.
+            if (Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(currentNode.Name))->Flag != 0)
                 currentNode.Expand();
             else
                 currentNode.Collapse();
@@ -417,6 +531,21 @@ namespace MapLog
         }
 
         /// <summary>
+        /// Sort the entries by their distance from the pilot, nearest first
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void rangeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The pilot's place is the last reading of the game output file.
+            if (logImport != null)
+            {
+                Module1.SortNavEntries(currentUniverse, logImport->Entry);
+                DisplayTree(currentUniverse);
+            }
+        }
+
+        /// <summary>
         /// This function saves the dMap map out to file.
         /// </summary>
         /// <param name="sender"></param>
@@ -429,8 +558,8 @@ namespace MapLog
             // does not exist and no map is rendered.
             Module1.SaveNavData(currentUniverse, "navdata.txt", true);
 
-            float mapWidth = Module1.MapWidth;
-            float mapHeight = Module1.MapHeight;
+            float mapWidth = Module1.AreaWidth;
+            float mapHeight = Module1.AreaHeight;
             // The map origin is set at minus half the width and height, which centres the
             // coordinates on zero. The 0.1 values are passed as the first two arguments.
             mapFile = new MapGraphics(0.1f, 0.1f, (-mapWidth/2), (-mapHeight / 2), mapWidth, mapHeight);
@@ -461,6 +590,57 @@ namespace MapLog
         }
 
         /// <summary>
+        /// This function is called by the refresh timer.  It reads the game output file and the
+        /// map log file when they have changed, and finds the entry closest to the pilot.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void timRefresh_Tick(object sender, EventArgs e)
+        {
+            string gameLogFile = frmSettings.strGameLogFile.Replace(@"\", @"\\");
+            string mapLogFile = frmSettings.strMapLogFile.Replace(@"\", @"\\");
+            bool newSystem;
+
+            timRefresh.Interval = frmSettings.intInterval;
+            if (File.Exists(gameLogFile) && File.GetLastWriteTime(gameLogFile) != logDate)
+            {
+                logDate = File.GetLastWriteTime(gameLogFile);
+                if (logImport == null)
+                {
+                    logImport = Module1.CreateLogEntry();
+                }
+                if (Module1.ReadLogFile(logImport, gameLogFile))
+                {
+                    if (chkLoadLog.Checked)
+                    {
+                        Module1.AddNavEntry(currentLog, Module1.CopyNavEntry(logImport->Entry));
+                    }
+                    if (frmSettings.strURL != "")
+                    {
+                        Module1.UploadLogEntry(logImport, frmSettings.strURL, frmSettings.intPort, frmSettings.strSaveDataFormat);
+                    }
+                    // A system that no entry names is new: the title says so, and with the
+                    // notification ticked the window stays in front until a known system.
+                    newSystem = Module1.FindNavEntry(currentUniverse, logImport->Entry, 8) == null;
+                    Text = newSystem ? "Navigation - New System: " + new string(logImport->Name) : "Navigation";
+                    TopMost = newSystem && newSystemNotificationToolStripMenuItem.Checked;
+                }
+            }
+            if (chkLoadNav.Checked && File.Exists(mapLogFile) && File.GetLastWriteTime(mapLogFile) != navDate)
+            {
+                navDate = File.GetLastWriteTime(mapLogFile);
+                Module1.ReadMapLogFile(currentUniverse, mapLogFile, selectedNodeToolStripMenuItem.Checked ? navSelected : null);
+                UpdateMapLog();
+                DisplayTree(currentUniverse);
+            }
+            if (logImport != null)
+            {
+                navClosest = Module1.FindClosestNavEntry(currentUniverse, logImport->Entry, txtSearch.Text);
+            }
+            RefreshForm();
+        }
+
+        /// <summary>
         /// Appends new entries at the top level
         /// </summary>
         /// <param name="sender"></param>
@@ -478,9 +658,9 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void treeObjects_AfterCollapse(object sender, TreeViewEventArgs e)
         {
-            // Collapsing records bExpand = 0 on the entry, so the next ExpandTree rebuild keeps
+            // Collapsing records Flag = 0 on the entry, so the next ExpandTree rebuild keeps
             // the node collapsed. AfterExpand does the opposite.
-            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 0;
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->Flag = 0;
         }
 
         /// <summary>
@@ -490,7 +670,61 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void treeObjects_AfterExpand(object sender, TreeViewEventArgs e)
         {
-            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 1;
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->Flag = 1;
+        }
+
+        /// <summary>
+        /// This function renames the entry of an edited node.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void treeObjects_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            // A cancelled edit has no label and keeps the name.
+            if (e.Label != null)
+            {
+                NavEntry* nav = Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name));
+                IntPtr text = Marshal.StringToCoTaskMemAnsi(e.Label);
+                Module1.SetNavEntryName(nav, (sbyte*)text.ToPointer());
+                Marshal.FreeCoTaskMem(text);
+                nav->ModifiedTicks = DateTime.Now.Ticks;
+            }
+        }
+
+        /// <summary>
+        /// This function is called when a node is selected.  It shows its entry, or puts the
+        /// entry waiting to be moved under it.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void treeObjects_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            navSelected = Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name));
+            if (navMove != null)
+            {
+                // SetNavParent refuses a parent that would make a loop.
+                Module1.SetNavParent(navMove, navSelected);
+                navMove = null;
+                DisplayTree(currentUniverse);
+            }
+            RefreshForm();
+        }
+
+        /// <summary>
+        /// This function plans a route from the pilot to the selected entry and replaces the
+        /// waypoints with it.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private unsafe void treeObjects_DoubleClick(object sender, EventArgs e)
+        {
+            if (navSelected != null && logImport != null)
+            {
+                Module1.RemoveWaypoints(currentUniverse);
+                Module1.PlanRoute(routeCalc, currentUniverse, logImport->Entry, navSelected);
+                UpdateMapLog();
+                DisplayTree(currentUniverse);
+            }
         }
 
         /// <summary>
@@ -541,9 +775,9 @@ namespace MapLog
         {
             if (navClosest != null)
             {
-                // This only sets the X position of the closest entry to 1 and then redraws. The
-                // tree is not rebuilt here.
-                navClosest->Position.dX = 1;
+                // Passing a null parent puts the entry at the top level, and the tree is rebuilt.
+                Module1.SetNavParent(navClosest, null);
+                DisplayTree(currentUniverse);
                 RefreshForm();
             }
         }
@@ -579,12 +813,13 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void txtValue_TextChanged(object sender, EventArgs e)
         {
-            if (navSelected != null)
+            if (navSelected != null && ((TextBox)sender).Text != new string(navSelected->Value))
             {
                 // As with the type box, the ANSI copy of the text is passed as a raw pointer and
                 // the IntPtr is not freed here.
                 IntPtr text = Marshal.StringToCoTaskMemAnsi(((TextBox)sender).Text);
                 Module1.SetNavEntryValue(navSelected, (sbyte*)text.ToPointer());
+                navSelected->ModifiedTicks = DateTime.Now.Ticks;
             }
         }
 
@@ -598,6 +833,21 @@ namespace MapLog
             Module1.SetSortField(currentUniverse, 4);
             Module1.SortNavData(currentUniverse);
             DisplayTree(currentUniverse);
+        }
+
+        /// <summary>
+        /// Writes the waypoints to the map log file when "Update Nav" is ticked, and keeps its new
+        /// write time so that the timer does not import it again.
+        /// </summary>
+        private unsafe void UpdateMapLog()
+        {
+            string mapLogFile = frmSettings.strMapLogFile.Replace(@"\", @"\\");
+
+            if (File.Exists(mapLogFile) && chkUpdateNav.Checked)
+            {
+                Module1.SaveMapLogFile(currentUniverse, mapLogFile);
+                navDate = File.GetLastWriteTime(mapLogFile);
+            }
         }
 
         /// <summary>

@@ -278,8 +278,8 @@ using Microsoft.VisualC;
                 MapGraphics graphics = null;
                 string inputFile = null;
 
-                float width = (float)Module1.aim;
-                float height = (float)Module1.aik;
+                float width = (float)Module1.AreaWidth;
+                float height = (float)Module1.AreaHeight;
 
                 // The origin is put at minus half the width and height, which centres the drawing
                 // area on zero. For example, a width of 400 gives an x range of -200 to 200.

@@ -153,6 +153,11 @@ namespace MapLog
         public unsafe Navigation()
         {
             InitializeComponent();
+            // Mono sizes the hosted search box by its preferred width, which is 0 while it is
+            // empty, so it is held at its designed width.
+            txtSearch.TextBox.MinimumSize = new Size(75, 0);
+            // Mono does not pass the hosted box's double-click on to the tool strip item.
+            txtSearch.TextBox.DoubleClick += txtSearch_DoubleClick;
             currentUniverse = Module1.CreateNavData();
             currentLog = Module1.CreateNavData();
             Module1.ReadNavFile(currentUniverse, "navdata.txt");
@@ -404,6 +409,9 @@ namespace MapLog
             int i;
             TreeNode newNode = null;
 
+            // Mono collapses a selected node as it is removed and selects another, which the
+            // handlers would record, so the selection is cleared first.
+            treeObjects.SelectedNode = null;
             treeObjects.Nodes.Clear();
             for (i = 0; i < Module1.GetNavEntryCount(navData); i++)
             {
@@ -427,6 +435,7 @@ namespace MapLog
         {
             int i;
 
+            treeObjects.SelectedNode = null;
             treeObjects.Nodes.Clear();
             for (i = 0; i < Module1.GetNavEntryCount(navData); i++)
             {

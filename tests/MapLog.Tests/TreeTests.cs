@@ -29,14 +29,17 @@ public unsafe class TreeTests
     }
 
     [Fact]
-    public void ExpandedNodesStayExpandedAfterARefresh()
+    public void ExpandedNodesStayExpandedAfterARefreshEvenWhenSelected()
     {
         ProgramRun run = new ProgramRun();
+        run.Form.Show();
+        run.Tree.SelectedNode = run.Node("Alpha");
+        run.Click("btnRefresh_Click");
+        Assert.True(run.Node("Alpha").IsExpanded);
+        Assert.Equal("Alpha", new string(((NavEntry*)run.Pointer("navSelected"))->Name));
         run.Call("treeObjects_AfterCollapse", run.Tree, new TreeViewEventArgs(run.Node("Alpha")));
-        run.Call("treeObjects_AfterExpand", run.Tree, new TreeViewEventArgs(run.Node("Beta")));
         run.Click("btnRefresh_Click");
         Assert.False(run.Node("Alpha").IsExpanded);
-        Assert.True(run.Node("Beta").IsExpanded);
         run.Dispose();
     }
 

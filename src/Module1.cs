@@ -438,11 +438,11 @@ internal unsafe partial class Module1 {
 	internal static Pos* ParseVector3(string inText)
 	{
 		// "x,y,z" in invariant numbers; an empty text is no position.
-		string[] parts = inText.Split(',');
 		if (inText == "")
 		{
 			return null;
 		}
+		string[] parts = inText.Split(',');
 		return Vector3Create(double.Parse(parts[0], CultureInfo.InvariantCulture), double.Parse(parts[1], CultureInfo.InvariantCulture), double.Parse(parts[2], CultureInfo.InvariantCulture));
 	}
 

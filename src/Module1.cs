@@ -981,27 +981,24 @@ internal unsafe partial class Module1 {
 	{
 		int count = 0;
 		int i;
-		int first = GetNavEntryCount(inUniverse);
 
 		// Each place of the route after the start becomes a top-level "Waypoints" entry, named
-		// "Waypoint 1", "Waypoint 2"... in travel order. The walk goes from the goal back, so each
-		// new entry is put in front of those added before it. Returns their number.
+		// "Waypoint 1", "Waypoint 2"... in travel order. The walk goes from the goal back, so the
+		// places are gathered first and added the other way round. Returns their number.
 		for (i = 1; i > 0; i = e->Previous[i])
 		{
 			count++;
-			AddNavEntry(inUniverse, CreateNavEntry(Vector3Copy(e->Place[i]->Nav), Vector3Copy(e->Place[i]->Sect), "Waypoints", null, new string(e->Place[i]->Name)));
-			for (int j = GetNavEntryCount(inUniverse) - 1; j > first; j--)
-			{
-				NavEntry* swap = GetNavEntryAt(inUniverse, j);
-				*GetNavVectorSlot(inUniverse, (uint)j) = GetNavEntryAt(inUniverse, j - 1);
-				*GetNavVectorSlot(inUniverse, (uint)(j - 1)) = swap;
-			}
 		}
-		for (i = 0; i < count; i++)
+		int* path = stackalloc int[count];
+		int k = count;
+		for (i = 1; i > 0; i = e->Previous[i])
 		{
-			IntPtr name = Marshal.StringToCoTaskMemAnsi("Waypoint " + (i + 1));
-			SetNavEntryName(GetNavEntryAt(inUniverse, first + i), (sbyte*)name);
-			Marshal.FreeCoTaskMem(name);
+			path[--k] = i;
+		}
+		for (k = 0; k < count; k++)
+		{
+			NavEntry* place = e->Place[path[k]];
+			AddNavEntry(inUniverse, CreateNavEntry(Vector3Copy(place->Nav), Vector3Copy(place->Sect), "Waypoints", "Waypoint " + (k + 1), new string(place->Name)));
 		}
 		return count;
 	}

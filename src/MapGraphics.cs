@@ -17,6 +17,8 @@ internal partial class MapGraphics : IDisposable
 
     public Font fntMapText = null;
 
+    private Font fntDefault = null;
+
     public Color colMapText = Color.Navy;
 
     public Color colLine = Color.Silver;
@@ -31,20 +33,21 @@ internal partial class MapGraphics : IDisposable
         this.yStart = inYStart;
         this.xScale = inXScale;
         this.yScale = inYScale;
-        // Created on every instance but not released by Dispose, which only reaches the empty
-        // ReleaseManaged.
-        this.fntMapText = new Font(FontFamily.GenericSansSerif, 10f);
+        // Callers may put their own font in fntMapText, so Dispose releases this one, made here.
+        this.fntDefault = new Font(FontFamily.GenericSansSerif, 10f);
+        this.fntMapText = this.fntDefault;
     }
 
     /// <summary>
     /// Saves to whatever format Image.Save picks for destFile; this overload throws on a null
-    /// image, so the inner RenderMap must return one. The image is not disposed here.
+    /// image, so the inner RenderMap must return one. The image is disposed once saved.
     /// </summary>
     public unsafe void RenderMap(NavData* inNav, string sourceFile, string destFile)
     {
         Image image = null;
         image = this.RenderMap(inNav, sourceFile);
         image.Save(destFile);
+        image.Dispose();
     }
 
     /// <summary>
@@ -94,6 +97,7 @@ internal partial class MapGraphics : IDisposable
 
     private void ReleaseManaged()
     {
+        this.fntDefault.Dispose();
     }
 
     protected virtual void Dispose(bool disposing)

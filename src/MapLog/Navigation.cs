@@ -583,6 +583,7 @@ namespace MapLog
                 mapFile.colSystem = frmSettings.colSystem;
                 mapFile.RenderMap(currentUniverse, frmSettings.strDMapInFile.Replace(@"\", @"\\"), frmSettings.strDMapOutFile.Replace(@"\", @"\\"));
             }
+            mapFile.Dispose();
         }
 
         /// <summary>

@@ -81,6 +81,8 @@ using Microsoft.VisualC;
                 OpenFileDialog dialog = null;
 
                 dialog = new OpenFileDialog();
+                // The working folder, where the program keeps its files, stays as it was.
+                dialog.RestoreDirectory = true;
                 // The dialog starts in the current file's folder only when that file exists.
                 // Otherwise it opens wherever the system chooses.
                 if (File.Exists(this.txtGameLogFile.Text))
@@ -153,6 +155,7 @@ using Microsoft.VisualC;
                 OpenFileDialog dialog = null;
                 {
                     dialog = new OpenFileDialog();
+                    dialog.RestoreDirectory = true;
                     if (File.Exists(this.txtMapInputFile.Text))
                     {
                         dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapInputFile.Text);
@@ -174,6 +177,7 @@ using Microsoft.VisualC;
                 OpenFileDialog dialog = null;
 
                 dialog = new OpenFileDialog();
+                dialog.RestoreDirectory = true;
                 if (File.Exists(this.txtMapLogFile.Text))
                 {
                     dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapLogFile.Text);
@@ -192,6 +196,7 @@ using Microsoft.VisualC;
                 SaveFileDialog dialog = null;
                 {
                     dialog = new SaveFileDialog();
+                    dialog.RestoreDirectory = true;
                     if (File.Exists(this.txtMapOutputFile.Text))
                     {
                         dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapOutputFile.Text);
@@ -301,14 +306,21 @@ using Microsoft.VisualC;
                     inputFile = this.strDMapInFile;
                 }
                 string s = (inputFile);
-                // With no map input file, nothing is rendered and the previous preview image
-                // stays.
-                if (s != "")
+                // With no map input file, or one that is not there any more, nothing is rendered
+                // and the previous preview image stays.
+                if (File.Exists((s).Replace("\\", "\\\\")))
                 {
                     // Each backslash in the path is doubled before it is passed on, so
-                    // "C:\maps\a.png" becomes "C:\\maps\\a.png".
+                    // "C:\maps\a.png" becomes "C:\\maps\\a.png". The previous preview is
+                    // released once the new one is shown.
+                    Image previous = this.imgMap.Image;
                     this.imgMap.Image = graphics.RenderMap(this.navUniverse, (inputFile).Replace("\\", "\\\\"));
+                    if (previous != null)
+                    {
+                        previous.Dispose();
+                    }
                 }
+                graphics.Dispose();
             }
 
             public void LoadSettings()
@@ -336,7 +348,8 @@ using Microsoft.VisualC;
                         fontFace = "";
                         fontSize = -1.0f;
                         fontStyle = FontStyle.Regular;
-                        reader = File.OpenText("map log.cfg");
+                        // The file is closed after the loop, also when a value fails to convert.
+                        using (reader = File.OpenText("map log.cfg"))
                         while (!reader.EndOfStream)
                         {
                             line = reader.ReadLine();
@@ -446,7 +459,6 @@ using Microsoft.VisualC;
                                 }
                             }
                         }
-                        reader.Close();
                         // An unknown face or an invalid size is only logged, and the previous font
                         // is kept.
                         try

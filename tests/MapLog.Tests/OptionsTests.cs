@@ -41,6 +41,9 @@ public unsafe class OptionsTests
         }
         run.Settings.DrawMap(false);
         Assert.Equal(Color.Red.ToArgb(), ((Bitmap)Control<PictureBox>(run.Settings, "imgMap").Image).GetPixel(139, 63).ToArgb());
+        // A map input file that is gone, as at a start after it was moved, leaves the preview.
+        File.Delete("in.png");
+        run.Settings.DrawMap(false);
         run.Dispose();
     }
 

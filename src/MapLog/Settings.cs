@@ -1,8 +1,6 @@
     using System;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualC;
     using System.IO;
     namespace MapLog {
 	    public class Settings : Form {
@@ -62,7 +60,7 @@ using Microsoft.VisualC;
             /// Disposing the form writes the stored fields to "map log.cfg", so settings are saved
             /// on disposal whether or not OK was last pressed.
             /// </summary>
-            private void boh()
+            private void ReleaseManaged()
             {
                 SaveSettings();
                 if (components != null)
@@ -278,7 +276,7 @@ using Microsoft.VisualC;
             /// is false, it uses the stored fields. The constructor passes false because the
             /// controls are filled only during loading.
             /// </summary>
-            public unsafe void DrawMap([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool fromForm)
+            public unsafe void DrawMap(bool fromForm)
             {
                 MapGraphics graphics = null;
                 string inputFile = null;
@@ -915,13 +913,13 @@ using Microsoft.VisualC;
             /// The finally block makes sure the base form is disposed even if saving the settings
             /// throws.
             /// </summary>
-            protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool e)
+            protected override void Dispose(bool disposing)
             {
-                if (e)
+                if (disposing)
                 {
                     try
                     {
-                        this.boh();
+                        this.ReleaseManaged();
                     }
                     finally
                     {

@@ -76,9 +76,7 @@ using System.Windows.Forms;
 
             public void btnGameLogFile_Click(System.Object sender, System.EventArgs e)
             {
-                OpenFileDialog dialog = null;
-
-                dialog = new OpenFileDialog();
+                OpenFileDialog dialog = new OpenFileDialog();
                 // The working folder, where the program keeps its files, stays as it was.
                 dialog.RestoreDirectory = true;
                 // The dialog starts in the current file's folder only when that file exists.
@@ -100,16 +98,11 @@ using System.Windows.Forms;
 
             public void btnLineColour_Click(System.Object sender, System.EventArgs e)
             {
-                ColorDialog dialog = null;
-
-                dialog = new ColorDialog();
-                Color chosen;
-                Color current = this.btnLineColour.BackColor;
-                dialog.Color = current;
+                ColorDialog dialog = new ColorDialog();
+                dialog.Color = this.btnLineColour.BackColor;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    chosen = dialog.Color;
-                    this.btnLineColour.BackColor = chosen;
+                    this.btnLineColour.BackColor = dialog.Color;
                 }
                 // The preview is redrawn even when the dialog is cancelled. That is harmless
                 // because the button colour is then unchanged.
@@ -118,9 +111,7 @@ using System.Windows.Forms;
 
             public void btnMapFont_Click(System.Object sender, System.EventArgs e)
             {
-                FontDialog dialog = null;
-
-                dialog = new FontDialog();
+                FontDialog dialog = new FontDialog();
                 dialog.Font = this.fntTempMapText;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -134,47 +125,36 @@ using System.Windows.Forms;
 
             public void btnMapFontColour_Click(System.Object sender, System.EventArgs e)
             {
-                ColorDialog dialog = null;
-
-                dialog = new ColorDialog();
-                Color chosen;
-                Color current = this.btnMapFontColour.BackColor;
-                dialog.Color = current;
+                ColorDialog dialog = new ColorDialog();
+                dialog.Color = this.btnMapFontColour.BackColor;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    chosen = dialog.Color;
-                    this.btnMapFontColour.BackColor = chosen;
+                    this.btnMapFontColour.BackColor = dialog.Color;
                 }
                 this.DrawMap(true);
             }
 
             public void btnMapInputFile_Click(System.Object sender, System.EventArgs e)
             {
-                OpenFileDialog dialog = null;
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.RestoreDirectory = true;
+                if (File.Exists(this.txtMapInputFile.Text))
                 {
-                    dialog = new OpenFileDialog();
-                    dialog.RestoreDirectory = true;
-                    if (File.Exists(this.txtMapInputFile.Text))
-                    {
-                        dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapInputFile.Text);
-                        dialog.FileName = Path.GetFileName(this.txtMapInputFile.Text);
-                    }
-                    dialog.Filter = "Portable Network Graphics (*.png)|*.png|JPEG (*.jpg)|*.jpg|All files (*.*)|*.*";
-                    if (dialog.ShowDialog() == DialogResult.OK)
-                    {
-                        this.txtMapInputFile.Text = dialog.FileName;
-                        // The preview is redrawn only when a new input file is picked.
-                        this.DrawMap(true);
-                        return;
-                    }
+                    dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapInputFile.Text);
+                    dialog.FileName = Path.GetFileName(this.txtMapInputFile.Text);
+                }
+                dialog.Filter = "Portable Network Graphics (*.png)|*.png|JPEG (*.jpg)|*.jpg|All files (*.*)|*.*";
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtMapInputFile.Text = dialog.FileName;
+                    // The preview is redrawn only when a new input file is picked.
+                    this.DrawMap(true);
                 }
             }
 
             public void btnMapLogFile_Click(System.Object sender, System.EventArgs e)
             {
-                OpenFileDialog dialog = null;
-
-                dialog = new OpenFileDialog();
+                OpenFileDialog dialog = new OpenFileDialog();
                 dialog.RestoreDirectory = true;
                 if (File.Exists(this.txtMapLogFile.Text))
                 {
@@ -191,30 +171,23 @@ using System.Windows.Forms;
 
             public void btnMapOutputFile_Click(System.Object sender, System.EventArgs e)
             {
-                SaveFileDialog dialog = null;
+                SaveFileDialog dialog = new SaveFileDialog();
+                dialog.RestoreDirectory = true;
+                if (File.Exists(this.txtMapOutputFile.Text))
                 {
-                    dialog = new SaveFileDialog();
-                    dialog.RestoreDirectory = true;
-                    if (File.Exists(this.txtMapOutputFile.Text))
-                    {
-                        dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapOutputFile.Text);
-                        dialog.FileName = Path.GetFileName(this.txtMapOutputFile.Text);
-                    }
-                    dialog.Filter = "Portable Network Graphics (*.png)|*.png|JPEG (*.jpg)|*.jpg|All files (*.*)|*.*";
-                    dialog.FilterIndex = 1;
-                    if (dialog.ShowDialog() == DialogResult.OK)
-                    {
-                        this.txtMapOutputFile.Text = dialog.FileName;
-                        return;
-                    }
+                    dialog.InitialDirectory = Path.GetDirectoryName(this.txtMapOutputFile.Text);
+                    dialog.FileName = Path.GetFileName(this.txtMapOutputFile.Text);
+                }
+                dialog.Filter = "Portable Network Graphics (*.png)|*.png|JPEG (*.jpg)|*.jpg|All files (*.*)|*.*";
+                dialog.FilterIndex = 1;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    this.txtMapOutputFile.Text = dialog.FileName;
                 }
             }
 
             public void btnOK_Click(System.Object sender, System.EventArgs e)
             {
-                Exception portError = null;
-                Exception intervalError = null;
-
                 this.strDMapInFile = this.txtMapInputFile.Text;
                 this.strDMapOutFile = this.txtMapOutputFile.Text;
                 this.strGameLogFile = this.txtGameLogFile.Text;
@@ -227,11 +200,10 @@ using System.Windows.Forms;
                 }
                 catch (Exception ex)
                 {
-                    intervalError = ex;
                     // Text that fails to parse falls back to the 5000 ms default and is logged,
                     // rather than keeping the previous value.
                     this.intInterval = 5000;
-                    Module1.DebugFile("Invalid interval '" + this.txtGameLogUpdate.Text + "' specified, defaulted to 5000 (" + intervalError.Message + ")");
+                    Module1.DebugFile("Invalid interval '" + this.txtGameLogUpdate.Text + "' specified, defaulted to 5000 (" + ex.Message + ")");
                 }
                 try
                 {
@@ -239,10 +211,9 @@ using System.Windows.Forms;
                 }
                 catch (Exception ex)
                 {
-                    portError = ex;
                     // A port that fails to parse falls back to 80 and is logged, in the same way.
                     this.intPort = 80;
-                    Module1.DebugFile("Invalid port '" + this.txtPort.Text + "' specified, defaulted to 80 (" + portError.Message + ")");
+                    Module1.DebugFile("Invalid port '" + this.txtPort.Text + "' specified, defaulted to 80 (" + ex.Message + ")");
                 }
                 // The font, colours and paths picked in the dialogs only reach the stored fields
                 // here. Cancel just hides the form, so the stored values stay as they were while
@@ -258,15 +229,11 @@ using System.Windows.Forms;
 
             public void btnSystemColour_Click(System.Object sender, System.EventArgs e)
             {
-                ColorDialog dialog = null;
-                dialog = new ColorDialog();
-                Color chosen;
-                Color current = this.btnSystemColour.BackColor;
-                dialog.Color = current;
+                ColorDialog dialog = new ColorDialog();
+                dialog.Color = this.btnSystemColour.BackColor;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    chosen = dialog.Color;
-                    this.btnSystemColour.BackColor = chosen;
+                    this.btnSystemColour.BackColor = dialog.Color;
                 }
                 this.DrawMap(true);
             }
@@ -278,15 +245,14 @@ using System.Windows.Forms;
             /// </summary>
             public unsafe void DrawMap(bool fromForm)
             {
-                MapGraphics graphics = null;
                 string inputFile = null;
 
-                float width = (float)Module1.AreaWidth;
-                float height = (float)Module1.AreaHeight;
+                float width = Module1.AreaWidth;
+                float height = Module1.AreaHeight;
 
                 // The origin is put at minus half the width and height, which centres the drawing
                 // area on zero. For example, a width of 400 gives an x range of -200 to 200.
-                graphics = new MapGraphics(0.1f, 0.1f, -width / 2.0f, -height / 2.0f, width, height);
+                MapGraphics graphics = new MapGraphics(0.1f, 0.1f, -width / 2.0f, -height / 2.0f, width, height);
                 if (fromForm)
                 {
                     graphics.fntMapText = this.fntTempMapText;
@@ -303,16 +269,15 @@ using System.Windows.Forms;
                     graphics.colSystem = this.colSystem;
                     inputFile = this.strDMapInFile;
                 }
-                string s = (inputFile);
                 // With no map input file, or one that is not there any more, nothing is rendered
                 // and the previous preview image stays.
-                if (File.Exists((s).Replace("\\", "\\\\")))
+                if (File.Exists(inputFile.Replace("\\", "\\\\")))
                 {
                     // Each backslash in the path is doubled before it is passed on, so
                     // "C:\maps\a.png" becomes "C:\\maps\\a.png". The previous preview is
                     // released once the new one is shown.
                     Image previous = this.imgMap.Image;
-                    this.imgMap.Image = graphics.RenderMap(this.navUniverse, (inputFile).Replace("\\", "\\\\"));
+                    this.imgMap.Image = graphics.RenderMap(this.navUniverse, inputFile.Replace("\\", "\\\\"));
                     if (previous != null)
                     {
                         previous.Dispose();
@@ -327,16 +292,10 @@ using System.Windows.Forms;
                 FontStyle fontStyle = FontStyle.Regular;
                 string line;
                 StreamReader reader = null;
-                Exception fontError = null;
                 StreamReader navReader = null;
-                Exception navError = null;
                 string fontFace = null;
                 float fontSize = -1.0f;
 
-                parts = null;
-                fontFace = null;
-                reader = null;
-                line = null;
                 if (File.Exists("map log.cfg"))
                 {
                     char[] separator = new char[] { '=' };
@@ -356,100 +315,91 @@ using System.Windows.Forms;
                             // part, which is how the bare flag lines such as "Map Font Bold" are
                             // matched on the key alone.
                             parts = line.Split(separator, 2);
-                            if ((parts[0]) == "Game Output File" && parts.Length >= 2)
+                            if (parts[0] == "Game Output File" && parts.Length >= 2)
                             {
                                 this.strGameLogFile = parts[1];
                             }
-                            if ((parts[0]) == "Map Log File" && parts.Length >= 2)
+                            if (parts[0] == "Map Log File" && parts.Length >= 2)
                             {
                                 this.strMapLogFile = parts[1];
                             }
-                            if ((parts[0]) == "Dynamic Map Input File" && parts.Length >= 2)
+                            if (parts[0] == "Dynamic Map Input File" && parts.Length >= 2)
                             {
                                 this.strDMapInFile = parts[1];
                             }
-                            if ((parts[0]) == "Dynamic Map Output File" && parts.Length >= 2)
+                            if (parts[0] == "Dynamic Map Output File" && parts.Length >= 2)
                             {
                                 this.strDMapOutFile = parts[1];
                             }
-                            if ((parts[0]) == "Output Interval" && parts.Length >= 2)
+                            if (parts[0] == "Output Interval" && parts.Length >= 2)
                             {
                                 this.intInterval = Convert.ToInt32(parts[1]);
                             }
-                            if ((parts[0]) == "URL" && parts.Length >= 2)
+                            if (parts[0] == "URL" && parts.Length >= 2)
                             {
                                 this.strURL = parts[1];
                             }
-                            if ((parts[0]) == "Port" && parts.Length >= 2)
+                            if (parts[0] == "Port" && parts.Length >= 2)
                             {
                                 this.intPort = Convert.ToInt32(parts[1]);
                             }
-                            if ((parts[0]) == "Map Font Face" && parts.Length >= 2)
+                            if (parts[0] == "Map Font Face" && parts.Length >= 2)
                             {
                                 fontFace = parts[1];
                             }
-                            if ((parts[0]) == "Map Font Size")
+                            if (parts[0] == "Map Font Size")
                             {
                                 fontSize = Convert.ToSingle(parts[1]);
                             }
-                            if ((parts[0]) == "Map Font Underline")
+                            if (parts[0] == "Map Font Underline")
                             {
                                 fontStyle |= FontStyle.Underline;
                             }
-                            if ((parts[0]) == "Map Font Italic")
+                            if (parts[0] == "Map Font Italic")
                             {
                                 fontStyle |= FontStyle.Italic;
                             }
-                            if ((parts[0]) == "Map Font Bold")
+                            if (parts[0] == "Map Font Bold")
                             {
                                 fontStyle |= FontStyle.Bold;
                             }
-                            if ((parts[0]) == "Map Font Strikeout")
+                            if (parts[0] == "Map Font Strikeout")
                             {
                                 fontStyle |= FontStyle.Strikeout;
                             }
-                            if ((parts[0]) == "Map Font Color" && parts.Length >= 2)
+                            if (parts[0] == "Map Font Color" && parts.Length >= 2)
                             {
-                                Color textColour;
-
-                                textColour = Color.FromArgb(Convert.ToInt32(parts[1]));
-                                this.colMapText = textColour;
+                                this.colMapText = Color.FromArgb(Convert.ToInt32(parts[1]));
                             }
-                            Color lineColour;
-                            Color systemColour;
-                            
-                            if ((parts[0]) == "Line Color" && parts.Length >= 2)
+                            if (parts[0] == "Line Color" && parts.Length >= 2)
                             {
-
-                                lineColour = Color.FromArgb(Convert.ToInt32(parts[1]));
-                                this.colLine = lineColour;
+                                this.colLine = Color.FromArgb(Convert.ToInt32(parts[1]));
                             }
-                            if ((parts[0]) == "System Color" && parts.Length >= 2)
+                            if (parts[0] == "System Color" && parts.Length >= 2)
                             {
-                                systemColour = Color.FromArgb(Convert.ToInt32(parts[1]));
-                                this.colSystem = systemColour;
+                                this.colSystem = Color.FromArgb(Convert.ToInt32(parts[1]));
                             }
                             // The upload format spans several lines. Everything up to the closing
                             // tag is joined with "\r\n", so the lines "a", "b", "[/Save Data
                             // Format]" give "a\r\nb". If the line after the opening tag is the
                             // last one in the file, the stored format is left as it was.
-                            if ((parts[0]) == "[Save Data Format]")
+                            if (parts[0] == "[Save Data Format]")
                             {
                                 line = reader.ReadLine();
                                 if (!reader.EndOfStream)
                                 {
                                     this.strSaveDataFormat = "";
-                                    if ((line) != "[/Save Data Format]")
+                                    if (line != "[/Save Data Format]")
                                     {
                                         this.strSaveDataFormat = line;
                                     }
                                     // This loop consumes the lines of the block, so the outer loop
                                     // resumes after the closing tag and never tests those lines as
                                     // keys.
-                                    while ((line) != "[/Save Data Format]" && !reader.EndOfStream)
+                                    while (line != "[/Save Data Format]" && !reader.EndOfStream)
                                     {
                                         line = reader.ReadLine();
-                                        if ((line) != "[/Save Data Format]")
+                                        if (line != "[/Save Data Format]")
                                         {
                                             this.strSaveDataFormat = this.strSaveDataFormat + "\r\n" + line;
                                         }
@@ -464,18 +414,14 @@ using System.Windows.Forms;
                             // A fontSize of -1 marks "no size read". The font is replaced only
                             // when both a face and a size were found, so a file without them keeps
                             // the constructor's 10 pt sans-serif.
-                            if ((fontFace) != "" && fontSize > (-1.0))
+                            if (fontFace != "" && fontSize > -1.0)
                             {
-                                Font font;
-
-                                font = new Font(fontFace, fontSize, fontStyle);
-                                this.fntMapText = font;
+                                this.fntMapText = new Font(fontFace, fontSize, fontStyle);
                             }
                         }
                         catch (Exception ex)
                         {
-                            fontError = ex;
-                            Module1.DebugFile(fontError.Message);
+                            Module1.DebugFile(ex.Message);
                         }
                     }
                 }
@@ -489,11 +435,11 @@ using System.Windows.Forms;
                     {
                         using (navReader = File.OpenText("navsettings.txt"))
                         {
-                            if (!(navReader.EndOfStream))
+                            if (!navReader.EndOfStream)
                             {
                                 this.strMapLogFile = navReader.ReadLine();
                             }
-                            if (!(navReader.EndOfStream))
+                            if (!navReader.EndOfStream)
                             {
                                 this.strGameLogFile = navReader.ReadLine();
                             }
@@ -502,8 +448,7 @@ using System.Windows.Forms;
                     }
                     catch (Exception ex)
                     {
-                        navError = ex;
-                        Module1.DebugFile(navError.Message);
+                        Module1.DebugFile(ex.Message);
                     }
                 }
                 // Both branches end here. The stored fields are copied into the controls, so the
@@ -528,9 +473,7 @@ using System.Windows.Forms;
 
             public void SaveSettings()
             {
-                StreamWriter writer = null;
-
-                writer = File.CreateText("map log.cfg");
+                StreamWriter writer = File.CreateText("map log.cfg");
 
                 // Section headers match no key in LoadSettings, so they are skipped on reading.
                 writer.WriteLine("[Settings]");
@@ -564,9 +507,9 @@ using System.Windows.Forms;
                 }
                 // ToArgb gives a signed 32-bit value (opaque white is -1). LoadSettings turns it
                 // back into a colour with Color.FromArgb.
-                writer.WriteLine("Map Font Color=" + System.Convert.ToInt32(this.colMapText.ToArgb()));
-                writer.WriteLine("Line Color=" + System.Convert.ToInt32(this.colLine.ToArgb()));
-                writer.WriteLine("System Color=" + System.Convert.ToInt32(this.colSystem.ToArgb()));
+                writer.WriteLine("Map Font Color=" + this.colMapText.ToArgb());
+                writer.WriteLine("Line Color=" + this.colLine.ToArgb());
+                writer.WriteLine("System Color=" + this.colSystem.ToArgb());
                 writer.WriteLine("[Save Data Format]");
                 // The format is written as it stands, with its own line breaks, between the tags.
                 // The loader rebuilds it by rejoining the lines with "\r\n".
@@ -888,7 +831,7 @@ using System.Windows.Forms;
 
                 this.AutoScaleDimensions = new SizeF(6.0f, 13.0f);
                 this.AutoScaleMode = AutoScaleMode.Font;
-                this.CancelButton = (IButtonControl)this.btnCancel;
+                this.CancelButton = this.btnCancel;
                 this.ClientSize = new Size(372, 368);
                 this.ControlBox = false;
                 this.Controls.Add(this.btnOK);

@@ -31,28 +31,23 @@ namespace MapLog
         /// </summary>
         public unsafe void RefreshForm()
         {
-            Color color;
-            Color color2;
-
             //Indicate move mode if we have a valid move node
             if (navMove != null)
             {
-                color = Color.SteelBlue;
-                btnMove.BackColor = color;
+                btnMove.BackColor = Color.SteelBlue;
             }
             else
             {
                 // Move mode off borrows the Delete button's colour, which restores the default
                 // button look.
-                color = btnDelete.BackColor;
-                btnMove.BackColor = color;
+                btnMove.BackColor = btnDelete.BackColor;
             }
 
             //Display nav values if a node is selected
             if (navSelected != null)
             {
-                cboType.Text = new string((sbyte*)(navSelected->Type));
-                txtValue.Text = new string((sbyte*)(navSelected->Value));
+                cboType.Text = new string(navSelected->Type);
+                txtValue.Text = new string(navSelected->Value);
                 txtDisplayPos.Text = Module1.GetNavEntryPosText(navSelected);
             }
             else
@@ -72,7 +67,7 @@ namespace MapLog
                 uint green;
 
                 //Set the closest matching text
-                txtSearch.ToolTipText = new string((sbyte*)(navClosest->Value));
+                txtSearch.ToolTipText = new string(navClosest->Value);
 
                 //Get a distance between the nav point and the log entry
                 double distance = Module1.NavEntryDistance(logImport->Entry, navClosest);
@@ -92,7 +87,7 @@ namespace MapLog
                 //Red will start at a full value and decrease in value as the distance increases.
                 //Blue will start at the step value and increase with value as the distance increases.
                 //Green takes the lesser of the two.
-                posi = (uint)Convert.ToUInt32(distance);
+                posi = Convert.ToUInt32(distance);
 
                 // Green is the smaller of red (255 - posi) and blue (step + posi). With posi 77
                 // that gives red 178, blue 177 and green 177. The two are equal near posi 77.5, so
@@ -101,16 +96,13 @@ namespace MapLog
                 // The colour is packed by hand as ARGB with alpha forced to 0xFF, so the search
                 // box is always opaque. Each channel stays within 0..255 because posi is capped at
                 // 155.
-                color = Color.FromArgb((int)((0xFFu << 24) | ((255 - posi) << 16) | (green << 8) | (step + posi)));
-
                 //Set the background colour of the matching textbox
-                txtSearch.BackColor = color;
+                txtSearch.BackColor = Color.FromArgb((int)((0xFFu << 24) | ((255 - posi) << 16) | (green << 8) | (step + posi)));
             }
             else
             {
                 txtSearch.ToolTipText = "";
-                color2 = Color.FromArgb(192, 255, 192);
-                txtSearch.BackColor = color2;
+                txtSearch.BackColor = Color.FromArgb(192, 255, 192);
             }
 
             // Each backslash in the path is doubled before the existence check. When the file is
@@ -462,12 +454,12 @@ namespace MapLog
                 NavEntry* nav = Module1.GetNavEntryAt(navData, i);
                 // The parent lookup does not depend on i, so it gives the same result on every
                 // pass of the loop.
-                NavEntry* nav2 = Module1.GetNavEntryAt(navData, Convert.ToInt32(currentNode.Name));
+                NavEntry* navParent = Module1.GetNavEntryAt(navData, Convert.ToInt32(currentNode.Name));
 
                 // An entry belongs under this node only when its parent is the entry at the node's
                 // index. The node Name must therefore hold a valid index into navData, or
                 // Convert.ToInt32 throws.
-                if (nav->Parent == nav2)
+                if (nav->Parent == navParent)
                 {
                     newNode = BuildNode(nav);
                     currentNode.Nodes.Add(newNode);
@@ -561,8 +553,6 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void saveToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MapGraphics mapFile = null;
-
             // The nav data is saved to navdata.txt on every Save, even when the map input file
             // does not exist and no map is rendered.
             Module1.SaveNavData(currentUniverse, "navdata.txt", true);
@@ -571,7 +561,7 @@ namespace MapLog
             float mapHeight = Module1.AreaHeight;
             // The map origin is set at minus half the width and height, which centres the
             // coordinates on zero. The 0.1 values are passed as the first two arguments.
-            mapFile = new MapGraphics(0.1f, 0.1f, (-mapWidth/2), (-mapHeight / 2), mapWidth, mapHeight);
+            MapGraphics mapFile = new MapGraphics(0.1f, 0.1f, (-mapWidth/2), (-mapHeight / 2), mapWidth, mapHeight);
 
             // The settings fonts and colours are copied onto the renderer just before drawing, so
             // changes made in Options apply on the next Save.
@@ -800,9 +790,7 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void txtSearch_TextChanged(object sender, EventArgs e)
         {
-            string textString = null;
-
-            textString = ((ToolStripTextBox)sender).TextBox.Text;
+            string textString = ((ToolStripTextBox)sender).TextBox.Text;
 
             // Empty search text shows the full tree. Any other text uses the filtered overload.
             if (string.IsNullOrEmpty(textString))

@@ -181,7 +181,7 @@ internal unsafe partial class Module1 {
 		e->Name = null;
 		e->Type = null;
 		e->Value = null;
-		e->Flag = 0;
+		e->bExpand = 0;
 		return e;
 	}
 
@@ -694,7 +694,7 @@ internal unsafe partial class Module1 {
 				nav->ParentId = nav->ParentId < 0 ? -1 : nav->ParentId + intIdOffset;
 				nav->CreatedTicks = Convert.ToInt64(fields[2]);
 				nav->ModifiedTicks = Convert.ToInt64(fields[3]);
-				nav->Flag = Convert.ToInt32(fields[4]);
+				nav->bExpand = Convert.ToInt32(fields[4]);
 				AddNavEntry(e, nav);
 			}
 		}
@@ -714,7 +714,7 @@ internal unsafe partial class Module1 {
 			for (int i = 0; i < GetNavEntryCount(e); i++)
 			{
 				NavEntry* nav = GetNavEntryAt(e, i);
-				writer.WriteLine(nav->Id + "\t" + (nav->Parent != null ? nav->Parent->Id : -1) + "\t" + nav->CreatedTicks + "\t" + nav->ModifiedTicks + "\t" + nav->Flag + "\t" + FormatVector3(nav->Nav) + "\t" + FormatVector3(nav->Sect) + "\t" + EscapeNavText(nav->Type) + "\t" + EscapeNavText(nav->Name) + "\t" + EscapeNavText(nav->Value));
+				writer.WriteLine(nav->Id + "\t" + (nav->Parent != null ? nav->Parent->Id : -1) + "\t" + nav->CreatedTicks + "\t" + nav->ModifiedTicks + "\t" + nav->bExpand + "\t" + FormatVector3(nav->Nav) + "\t" + FormatVector3(nav->Sect) + "\t" + EscapeNavText(nav->Type) + "\t" + EscapeNavText(nav->Name) + "\t" + EscapeNavText(nav->Value));
 			}
 		}
 	}

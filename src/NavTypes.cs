@@ -26,7 +26,7 @@ public unsafe struct NavEntry
 	/// <summary>
 	/// 1 when the entry's node is expanded in the tree.
 	/// </summary>
-	public int Flag;
+	public int bExpand;
 }
 
 /// <summary>

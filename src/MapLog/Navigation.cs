@@ -484,8 +484,8 @@ namespace MapLog
             }
 
             // Children are expanded or collapsed before their parent. Each node's state is read
-            // from Flag on the entry whose index is stored in the node Name.
-            if (Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(currentNode.Name))->Flag != 0)
+            // from bExpand on the entry whose index is stored in the node Name.
+            if (Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(currentNode.Name))->bExpand != 0)
                 currentNode.Expand();
             else
                 currentNode.Collapse();
@@ -658,9 +658,9 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void treeObjects_AfterCollapse(object sender, TreeViewEventArgs e)
         {
-            // Collapsing records Flag = 0 on the entry, so the next ExpandTree rebuild keeps
+            // Collapsing records bExpand = 0 on the entry, so the next ExpandTree rebuild keeps
             // the node collapsed. AfterExpand does the opposite.
-            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->Flag = 0;
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 0;
         }
 
         /// <summary>
@@ -670,7 +670,7 @@ namespace MapLog
         /// <param name="e"></param>
         private unsafe void treeObjects_AfterExpand(object sender, TreeViewEventArgs e)
         {
-            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->Flag = 1;
+            Module1.GetNavEntryAt(currentUniverse, Convert.ToInt32(e.Node.Name))->bExpand = 1;
         }
 
         /// <summary>

@@ -44,8 +44,7 @@ internal partial class MapGraphics : IDisposable
     /// </summary>
     public unsafe void RenderMap(NavData* inNav, string sourceFile, string destFile)
     {
-        Image image = null;
-        image = this.RenderMap(inNav, sourceFile);
+        Image image = this.RenderMap(inNav, sourceFile);
         image.Save(destFile);
         image.Dispose();
     }

@@ -18,19 +18,19 @@ internal unsafe partial class Module1 {
 	internal static double MaxDistance = 1.7e+308;
 
 	[DllImport("MSVCR90.dll", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
-	public static extern void free(void* p0);
+	public static extern void free(void* memory);
 
 	[DllImport("MSVCR90.dll", EntryPoint = "??2@YAPAXI@Z", CallingConvention = CallingConvention.Cdecl)]
-	public static extern void* OperatorNew(uint p0);
+	public static extern void* OperatorNew(uint size);
 
 	[DllImport("MSVCR90.dll", EntryPoint = "??3@YAXPAX@Z", CallingConvention = CallingConvention.Cdecl)]
-	public static extern void OperatorDelete(void* p0);
+	public static extern void OperatorDelete(void* memory);
 
 	[DllImport("MSVCR90.dll", EntryPoint = "strlen", CallingConvention = CallingConvention.Cdecl)]
-	public static extern uint strlen(sbyte* p0);
+	public static extern uint strlen(sbyte* text);
 
 	[DllImport("MSVCR90.dll", EntryPoint = "strcpy_s", CallingConvention = CallingConvention.Cdecl)]
-	public static extern int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
+	public static extern int strcpy_s(sbyte* destination, uint size, sbyte* source);
 
 	[DllImport("MSVCR90.dll", EntryPoint = "_invalid_parameter_noinfo", CallingConvention = CallingConvention.Cdecl)]
 	public static extern void _invalid_parameter_noinfo();
@@ -38,13 +38,11 @@ internal unsafe partial class Module1 {
 	[STAThread]
 	internal static int Main(string[] args)
 	{
-		int result = 0;
 		System.Windows.Forms.Application.EnableVisualStyles();
 		System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
 		System.Windows.Forms.Application.Run(new MapLog.Navigation());
 		// Reached only after the main form closes. The exit code is always 0.
-		result = 0;
-		return result;
+		return 0;
 	}
 
 	internal static void delete(void* p)
@@ -358,8 +356,7 @@ internal unsafe partial class Module1 {
 
 	internal static double Vector3Dot(Pos* a, Pos* b)
 	{
-		double sum = 0d;
-		sum = a->X * b->X;
+		double sum = a->X * b->X;
 		sum = sum + a->Y * b->Y;
 		sum = sum + a->Z * b->Z;
 		return sum;
